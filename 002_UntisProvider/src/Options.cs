@@ -111,6 +111,11 @@ public class Options
     public string? BreakNameFormat { get; set; }
 
     /// <summary>
+    ///     Gets or sets the absolute file location of the teacher mapping csv file.
+    /// </summary>
+    public string? TeacherMappingFileLocation { get; set; }
+
+    /// <summary>
     ///     Gets or sets the time-zone of the school.
     /// </summary>
     public string TimeZone

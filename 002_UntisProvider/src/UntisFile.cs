@@ -36,12 +36,12 @@ public static class UntisFile
         {
             { typeof(GpuLessonTime), new UntisFileDescription(LessonTime, "LessonTime") },
             { typeof(GpuLesson), new UntisFileDescription(Lessons, "Lessons") },
-            { typeof(GpuClassZalvavio), new UntisFileDescription(Classes, "Classes") },
-            { typeof(GpuTeacherZalvavio), new UntisFileDescription(Teachers, "Teachers") },
+            { typeof(GpuClassAix), new UntisFileDescription(Classes, "Classes") },
+            { typeof(GpuTeacherAix), new UntisFileDescription(Teachers, "Teachers") },
             { typeof(GpuRoom), new UntisFileDescription(Rooms, "Rooms") },
             { typeof(GpuSubject), new UntisFileDescription(Subjects, "Subjects") },
             { typeof(GpuStudent), new UntisFileDescription(Students, "Students") },
-            { typeof(GpuSubstitutionZalvavio), new UntisFileDescription(Substitutions, "Substitutions") },
+            { typeof(GpuSubstitutionAix), new UntisFileDescription(Substitutions, "Substitutions") },
             { typeof(GpuSupervision), new UntisFileDescription(Supervisions, "Supervisions") },
             { typeof(GpuAbsence), new UntisFileDescription(Absences, "Absences") },
             // Must be read last if a filter on the Xml file should be applied.
@@ -106,7 +106,7 @@ public static class UntisFile
         };
 
         foreach (var date in DetermineAvailablePeriods(options.UntisExeLocation, dataSource, directory, parameters,
-                     options.Debug))
+                     options.Debug, options.DaysOffset))
         {
             var periodDirectory = Directory.CreateDirectory(Path.Combine(directory, date.ToString("yyyyMMdd")));
 
@@ -140,7 +140,7 @@ public static class UntisFile
         }
 
         foreach (var date in DetermineAvailablePeriods(options.UntisExeLocation, options.UntisFileLocation, directory,
-                     Enumerable.Empty<string>(), options.Debug))
+                     Enumerable.Empty<string>(), options.Debug, options.DaysOffset))
         {
             var periodDirectory = Directory.CreateDirectory(Path.Combine(directory, date.ToString("yyyyMMdd")));
 
@@ -174,7 +174,7 @@ public static class UntisFile
     ///     Determines the validity periods that are available with the import config of Untis.
     /// </summary>
     private static IReadOnlyCollection<DateTime> DetermineAvailablePeriods(string untisExeLocation, string dataSource,
-        string directory, IEnumerable<string> parameters, bool debug)
+        string directory, IEnumerable<string> parameters, bool debug, int daysOffset)
     {
         var xmlFileDescription = UntisTypeToFileMappings[typeof(XmlDocument)];
         var untisXmlLocation = Path.Combine(directory, xmlFileDescription.Filename);
@@ -200,12 +200,12 @@ public static class UntisFile
         startInfo.Arguments = string.Join(" ", startInfo.ArgumentList);
         startInfo.ArgumentList.Clear();
 
-        var now = DateTime.Now;
+        var now = DateTime.Now.AddDays(daysOffset);
         var commonArguments = startInfo.Arguments;
 
-        // Periods are found by walking forward from today: each run exports the XML for one date
-        // and jumps past the last calendar end to the next school day. The loop ends as soon as a
-        // date repeats.
+        // Periods are found by walking forward from today plus the days offset: each run exports
+        // the XML for one date and jumps past the last calendar end to the next school day. The
+        // loop ends as soon as a date repeats.
         var availablePeriods = new HashSet<DateTime>() { now };
 
         ColorConsole.WriteInfo("   " + Resources.DetermineUntisPeriods);

@@ -8,7 +8,7 @@ public class EventTargetConverter : ITypeConverter<GpuAbsenceType, EventTarget>
 {
     /// <summary>
     /// Only class, room and teacher absences have a portal target; any other absence type maps to
-    /// EventTarget.None.
+    /// EventTarget.Unknown.
     /// </summary>
     public EventTarget Convert(GpuAbsenceType source, EventTarget destination, ResolutionContext context) =>
         source switch
@@ -16,6 +16,6 @@ public class EventTargetConverter : ITypeConverter<GpuAbsenceType, EventTarget>
             GpuAbsenceType.Class => EventTarget.Class,
             GpuAbsenceType.Room => EventTarget.Room,
             GpuAbsenceType.Teacher => EventTarget.Teacher,
-            _ => EventTarget.None
+            _ => EventTarget.Unknown
         };
 }

@@ -9,18 +9,17 @@ public class SubstitionMotiveConverter : ITypeConverter<GpuSubstitutionFlags, Su
 {
     public SubstitutionMotive Convert(GpuSubstitutionFlags source, SubstitutionMotive destination, ResolutionContext context)
     {
-        // No flags at all means the export gave no reason, reported as Undefined rather than as an
-        // empty combination.
+        // No flags at all means the export gave no reason, reported as Unknown.
         if (source == GpuSubstitutionFlags.None)
         {
-            return SubstitutionMotive.Undefined;
+            return SubstitutionMotive.Unknown;
         }
 
         // A cancellation wins over every other flag set with it, so a cancelled substitution never
         // carries other motives.
         if (source.HasFlag(GpuSubstitutionFlags.Cancellation))
         {
-            return SubstitutionMotive.Canceled;
+            return SubstitutionMotive.Cancellation;
         }
 
         // Each set flag is mapped on its own and the results are OR-ed, e.g. Sickness|Meeting
@@ -28,16 +27,16 @@ public class SubstitionMotiveConverter : ITypeConverter<GpuSubstitutionFlags, Su
         return source
             .GetFlags()
             .Select(Convert)
-            .Aggregate(SubstitutionMotive.None, (a, v) => a | v, a => a);
+            .Aggregate(SubstitutionMotive.Unknown, (a, v) => a | v, a => a);
     }
 
     /// <summary>
-    /// Maps a single flag; flags without a portal equivalent contribute None, which leaves the
+    /// Maps a single flag; flags without a portal equivalent contribute Unknown, which leaves the
     /// OR-ed result unchanged.
     /// </summary>
     private SubstitutionMotive Convert(GpuSubstitutionFlags source) => source switch
     {
-        GpuSubstitutionFlags.None => SubstitutionMotive.Undefined,
+        GpuSubstitutionFlags.None => SubstitutionMotive.Unknown,
         GpuSubstitutionFlags.Work => SubstitutionMotive.WorkplaceChange,
         GpuSubstitutionFlags.Duty => SubstitutionMotive.OtherEvents,
         GpuSubstitutionFlags.Meeting => SubstitutionMotive.Meeting,
@@ -45,8 +44,8 @@ public class SubstitionMotiveConverter : ITypeConverter<GpuSubstitutionFlags, Su
         GpuSubstitutionFlags.Holiday => SubstitutionMotive.Holiday,
         GpuSubstitutionFlags.Sickness => SubstitutionMotive.Sickness,
         GpuSubstitutionFlags.Conference => SubstitutionMotive.OtherEvents,
-        GpuSubstitutionFlags.WorkSection => SubstitutionMotive.RoomChange,
+        GpuSubstitutionFlags.WorkSection => SubstitutionMotive.RoomExchange,
         GpuSubstitutionFlags.Excursions => SubstitutionMotive.ExcursionsProjectsCompetitions,
-        _ => SubstitutionMotive.None
+        _ => SubstitutionMotive.Unknown
     };
 }

@@ -347,7 +347,7 @@ public partial class XmlDocument
                 currentDate = schoolStartDate;
             }
 
-            for (; currentDate < lastUntisDate; currentDate = currentDate.AddDays(1), occurrenceIndex++)
+            for (; currentDate <= lastUntisDate; currentDate = currentDate.AddDays(1), occurrenceIndex++)
             {
                 // skip if we are not between school year
                 // we are sure that the term date is between the years
