@@ -32,13 +32,12 @@ public static class Program
         ConsoleHelper.OutputToConsole(options);
         Console.WriteLine();
 
-        string directory;
+        List<string> folders;
         try
         {
-            directory = Export(options);
+            folders = Directory.GetDirectories(Export(options)).Order().ToList();
             var mapper = UntisMapperProfile.CreateMapper();
-            var plannedPeriod = Combine(
-                Directory.GetDirectories(directory).Order().Select(folder => ReadPeriod(folder, options, mapper)).ToList(),
+            var plannedPeriod = Combine(folders.Select(folder => ReadPeriod(folder, options, mapper)).ToList(),
                 options.TimeZone);
             if (!string.IsNullOrEmpty(options.TeacherMappingFileLocation))
             {
@@ -66,7 +65,7 @@ public static class Program
 
         if (!Console.IsInputRedirected)
         {
-            await Support.InformAboutError(options, Directory.GetDirectories(directory).Order().First());
+            await Support.InformAboutError(options, folders.First());
         }
 
         return 0;

@@ -14,7 +14,7 @@ public class ComparerTests
     [InlineData(new[] { null, "a" }, new[] { "a", "a" }, false)]
     [InlineData(null, null, true)]
     [InlineData(new string[0], null, false)]
-    public void CollectionsAreComparedAsMultisets(string[] first, string[] second, bool expected)
+    public void CollectionsAreComparedAsMultisets(string?[]? first, string?[]? second, bool expected)
     {
         var comparer = new CollectionEqualityComparer<string>();
 

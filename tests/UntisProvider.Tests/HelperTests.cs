@@ -50,7 +50,7 @@ public class HelperTests
     [InlineData("TR_Mul", "TR_TR_Mul", "Mul")]
     [InlineData("  ", "  ", "  ")]
     [InlineData(null, null, null)]
-    public void PrefixesAreAddedToValuesAndRemovedFromIds(string value, string added, string removed)
+    public void PrefixesAreAddedToValuesAndRemovedFromIds(string? value, string? added, string? removed)
     {
         Assert.Equal(added, UntisPrefix.AddIfNeeded(UntisPrefix.Teacher, value));
         Assert.Equal(removed, UntisPrefix.RemoveIfNeeded(value));
@@ -61,7 +61,7 @@ public class HelperTests
     [InlineData("\"C:\\school.gpn\"", "\"C:\\school.gpn\"")]
     [InlineData("", "")]
     [InlineData(null, null)]
-    public void QuoteWrapsOnceAndKeepsBlankInput(string source, string expected)
+    public void QuoteWrapsOnceAndKeepsBlankInput(string? source, string? expected)
     {
         Assert.Equal(expected, source.Quote());
     }

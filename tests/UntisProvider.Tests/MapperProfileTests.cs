@@ -16,7 +16,7 @@ public class MapperProfileTests
     [InlineData(2, "2.", "2.")]
     [InlineData(1, null, "0")]
     [InlineData(3, null, null)]
-    public void TimegridSlotsAreNamedByLabelOrAsPeriodZero(int period, string label, string expected)
+    public void TimegridSlotsAreNamedByLabelOrAsPeriodZero(int period, string? label, string? expected)
     {
         var slot = _mapper.Map<TimeTableSlot>(new XmlTimegridSlot { Day = 7, Period = period, Label = label, Starttime = 800, Endtime = 845 });
 
