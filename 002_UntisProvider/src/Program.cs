@@ -59,7 +59,10 @@ public static class Program
         }
         catch (Exception exception)
         {
-            ColorConsole.WriteLine(exception.Message, ConsoleColor.Red);
+            // AutoMapper wraps what a map throws; the code's own message is the innermost one.
+            ColorConsole.WriteLine((exception is AutoMapperMappingException { InnerException: not null }
+                ? exception.GetBaseException()
+                : exception).Message, ConsoleColor.Red);
             return 1;
         }
 

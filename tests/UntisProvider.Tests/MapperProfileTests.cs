@@ -39,12 +39,7 @@ public class MapperProfileTests
         };
 
         var exception = Assert.ThrowsAny<Exception>(() =>
-            _mapper.Map<List<Supervision>>(supervisions, options => options.Items["timeTable"] = timeTable));
-
-        while (exception is AutoMapperMappingException { InnerException: not null })
-        {
-            exception = exception.InnerException;
-        }
+            _mapper.Map<List<Supervision>>(supervisions, options => options.Items["timeTable"] = timeTable)).GetBaseException();
 
         Assert.IsType<InvalidOperationException>(exception);
         Assert.Equal(string.Format(Resources.SupervisionUnknownTimeSlot, "Flur", DayOfWeek.Friday, "Kle", 9, "1 => \"0\", 2 => \"2\""),

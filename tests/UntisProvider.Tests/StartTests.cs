@@ -28,6 +28,32 @@ public class StartTests
     }
 
     [Fact]
+    public async Task ARunStoppedByAMapShowsTheCodesOwnMessage()
+    {
+        var export = Directory.CreateTempSubdirectory("UntisProviderTests").FullName;
+        var folder = Directory.CreateDirectory(Path.Combine(export, "20260907")).FullName;
+        foreach (var file in Directory.GetFiles(TestFiles.FirstPeriod))
+        {
+            File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+        }
+
+        File.AppendAllText(Path.Combine(folder, UntisFile.Supervisions), "\"Flur\",\"Kle\",5,9,20,\r\n");
+        var previous = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            Assert.Equal(1, await Program.Main(["--SendExistingExportFilesFrom", export]));
+        }
+        finally
+        {
+            Console.SetOut(previous);
+        }
+
+        Assert.Contains("Die Pausenaufsicht im Gang 'Flur' am Friday (Kle) liegt in Stunde 9,", output.ToString());
+    }
+
+    [Fact]
     public void AGapOfTheMinimumLengthBecomesOneBreak()
     {
         TimeTableSlot Slot(string name, int start, int end) => new()
