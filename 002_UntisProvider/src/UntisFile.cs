@@ -218,7 +218,8 @@ public static class UntisFile
                 ColorConsole.Write("      " + "Arguments".PadRight(width) + ": ", ConsoleColor.DarkCyan);
                 ColorConsole.WriteLine("         " + MaskPassword(startInfo.Arguments), ConsoleColor.DarkYellow);
             }
-            Process.Start(startInfo).WaitForExit();
+            using var process = Process.Start(startInfo);
+            process.WaitForExit();
             WaitForFile(untisXmlLocation, TimeSpan.FromMinutes(1));
 
             var xml = Read(directory);
@@ -355,7 +356,8 @@ public static class UntisFile
 
             // The executable may write its file after exiting, so the file is polled for up to one
             // minute.
-            Process.Start(startInfo).WaitForExit();
+            using var process = Process.Start(startInfo);
+            process.WaitForExit();
 
             WaitForFile(targetFile, TimeSpan.FromMinutes(1));
 

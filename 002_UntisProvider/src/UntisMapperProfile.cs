@@ -105,9 +105,6 @@ namespace UntisProvider
                         throw new InvalidOperationException(PrepareSupervisionUnknownTimeSlotErrorMessage(untisSupervision, timeTable));
                     }
                 });
-
-            CreateMap<DateOnly, DateTime>()
-                .ConvertUsing(dateOnly => dateOnly.ToDateTime(TimeOnly.MinValue));
         }
 
         /// <summary>

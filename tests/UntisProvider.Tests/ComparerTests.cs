@@ -8,6 +8,7 @@ public class ComparerTests
 {
     [Theory]
     [InlineData(new[] { "a", "b" }, new[] { "b", "a" }, true)]
+    [InlineData(new[] { "a", "b", "c", "d", "e", "f", "g", "h", "i" }, new[] { "i", "h", "g", "f", "e", "d", "c", "b", "a" }, true)]
     [InlineData(new[] { "a", "a", "b" }, new[] { "a", "b", "b" }, false)]
     [InlineData(new[] { "a", "b" }, new[] { "a", "b", "c" }, false)]
     [InlineData(new[] { null, "a" }, new[] { "a", null }, true)]
@@ -23,6 +24,7 @@ public class ComparerTests
         if (expected && first != null)
         {
             Assert.Equal(comparer.GetHashCode(first), comparer.GetHashCode(second));
+            Assert.Equal(comparer.GetHashCode(first), comparer.GetHashCode(second!.Reverse()));
         }
     }
 

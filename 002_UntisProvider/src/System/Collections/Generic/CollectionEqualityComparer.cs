@@ -62,14 +62,15 @@ namespace System.Collections.Generic
 
             var hash = new HashCode();
 
-            // A collection's hash starts from its Count and then adds one per hashed element.
-            // Other sequences count only the hashed elements. Only the first _maxHashCodeElements
-            // non-null elements are hashed, sorted so their order does not change the result.
-            var count = enumerable is ICollection<T?> collection ? collection.Count : 0;
-            foreach (var val in enumerable.Take(_maxHashCodeElements)
+            // Every sequence, collection or not, counts only the hashed elements. The hashes of all
+            // non-null elements are sorted first and only the smallest _maxHashCodeElements are
+            // hashed, so the order of the elements does not change the result.
+            var count = 0;
+            foreach (var val in enumerable
                 .Where(item => item is not null)
                 .Select(item => _comparer.GetHashCode(item))
-                .OrderBy(x => x))
+                .OrderBy(x => x)
+                .Take(_maxHashCodeElements))
             {
                 count++;
                 hash.Add(val);
