@@ -9,10 +9,10 @@ namespace UntisProvider.Comparer;
 public class ClassEqualityComparer : EqualityComparerBase<Class>
 {
     /// <summary>
-    /// Hides the base Default so callers get this field-based comparer instead of reference
-    /// equality.
+    /// The shared field-based comparer, so callers compare classes by value instead of by
+    /// reference.
     /// </summary>
-    public static new readonly IEqualityComparer<Class> Default = new ClassEqualityComparer();
+    public static readonly IEqualityComparer<Class> Default = new ClassEqualityComparer();
 
     protected override IEnumerable<bool> EqualityChecks(Class x, Class y)
     {

@@ -8,7 +8,7 @@ namespace UntisProvider.Comparer;
 /// </summary>
 public class CourseEqualityComparer : EqualityComparerBase<Course>
 {
-    public static new readonly IEqualityComparer<Course> Default = new CourseEqualityComparer();
+    public static readonly IEqualityComparer<Course> Default = new CourseEqualityComparer();
 
     protected override IEnumerable<bool> EqualityChecks(Course x, Course y)
     {

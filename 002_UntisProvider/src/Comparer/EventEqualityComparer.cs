@@ -8,7 +8,7 @@ namespace UntisProvider.Comparer;
 /// </summary>
 public class EventEqualityComparer : EqualityComparerBase<Event>
 {
-    public static new readonly IEqualityComparer<Event> Default = new EventEqualityComparer();
+    public static readonly IEqualityComparer<Event> Default = new EventEqualityComparer();
 
     protected override IEnumerable<bool> EqualityChecks(Event x, Event y)
     {

@@ -8,7 +8,7 @@ namespace UntisProvider.Comparer;
 /// </summary>
 public class HolidayEqualityComparer : EqualityComparerBase<Holiday>
 {
-    public static new readonly IEqualityComparer<Holiday> Default = new HolidayEqualityComparer();
+    public static readonly IEqualityComparer<Holiday> Default = new HolidayEqualityComparer();
 
     protected override IEnumerable<bool> EqualityChecks(Holiday x, Holiday y)
     {

@@ -7,7 +7,7 @@ namespace UntisProvider.Comparer;
 /// </summary>
 public class RoomEqualityComparer : EqualityComparerBase<Room>
 {
-    public static new readonly IEqualityComparer<Room> Default = new RoomEqualityComparer();
+    public static readonly IEqualityComparer<Room> Default = new RoomEqualityComparer();
 
     protected override IEnumerable<bool> EqualityChecks(Room x, Room y)
     {

@@ -4,7 +4,7 @@ namespace UntisProvider.Comparer;
 
 public class SubstitutionEqualityComparer : EqualityComparerBase<Substitution>
 {
-    public static new readonly IEqualityComparer<Substitution> Default = new SubstitutionEqualityComparer();
+    public static readonly IEqualityComparer<Substitution> Default = new SubstitutionEqualityComparer();
 
     /// <summary>
     /// Class names are compared as collections by content rather than by list reference.

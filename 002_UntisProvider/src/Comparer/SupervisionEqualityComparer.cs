@@ -8,7 +8,7 @@ namespace UntisProvider.Comparer;
 /// </summary>
 public class SupervisionEqualityComparer : EqualityComparerBase<Supervision>
 {
-    public static new readonly IEqualityComparer<Supervision> Default = new SupervisionEqualityComparer();
+    public static readonly IEqualityComparer<Supervision> Default = new SupervisionEqualityComparer();
 
     /// <summary>
     /// Weeks are compared by content, not by reference to the same list.

@@ -8,7 +8,7 @@ namespace UntisProvider.Comparer;
 /// </summary>
 public class TeacherEqualityComparer : EqualityComparerBase<Teacher>
 {
-    public static new readonly IEqualityComparer<Teacher> Default = new TeacherEqualityComparer();
+    public static readonly IEqualityComparer<Teacher> Default = new TeacherEqualityComparer();
 
     protected override IEnumerable<bool> EqualityChecks(Teacher x, Teacher y)
     {

@@ -5,7 +5,7 @@ namespace UntisProvider.Comparer;
 
 public class TimeTableSlotEqualityComparer : EqualityComparerBase<TimeTableSlot>
 {
-    public static new readonly IEqualityComparer<TimeTableSlot> Default = new TimeTableSlotEqualityComparer();
+    public static readonly IEqualityComparer<TimeTableSlot> Default = new TimeTableSlotEqualityComparer();
 
     /// <summary>
     /// Compares whole timetables slot by slot using the slot comparer; the element type is nullable
