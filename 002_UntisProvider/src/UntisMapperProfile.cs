@@ -1,5 +1,6 @@
 using AutoMapper;
 using Enbrea.Untis.Gpu;
+using Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs;
 using UntisProvider.UntisFixes;
 using UntisProvider.Xml;
 
@@ -15,32 +16,32 @@ namespace UntisProvider
         /// </summary>
         public UntisMapperProfile()
         {
-            CreateMap<GpuRoom, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Room>()
+            CreateMap<GpuRoom, Room>()
                 .ForMember(room => room.Id, conf => conf.MapFrom(room => UntisPrefix.AddIfNeeded("RM_", room.ShortName)))
                 .ForMember(room => room.Name, conf => conf.MapFrom(room => room.LongName))
                 .ForMember(room => room.Initials, conf => conf.MapFrom(room => room.ShortName));
 
-            CreateMap<GpuTeacherAix, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Teacher>()
+            CreateMap<GpuTeacherAix, Teacher>()
                 .ForMember(teacher => teacher.Id, conf => conf.MapFrom(teacher => UntisPrefix.AddIfNeeded("TR_", teacher.ShortName)))
                 .ForMember(teacher => teacher.MailAddress, conf => conf.MapFrom(teacher => teacher.Email))
                 .ForMember(teacher => teacher.Initials, conf => conf.MapFrom(teacher => teacher.ShortName));
 
-            CreateMap<GpuSubject, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Course>()
+            CreateMap<GpuSubject, Course>()
                 .ForMember(subject => subject.Id, conf => conf.MapFrom(subject => UntisPrefix.AddIfNeeded("SU_", subject.ShortName)))
                 .ForMember(subject => subject.Name, conf => conf.MapFrom(subject => subject.LongName))
                 .ForMember(subject => subject.Initials, conf => conf.MapFrom(subject => subject.ShortName));
 
             // Classes rely on AutoMapper's name convention, so renaming a property on either side
             // silently leaves that member unmapped.
-            CreateMap<GpuClassAix, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Class>();
+            CreateMap<GpuClassAix, Class>();
 
-            CreateMap<GpuHoliday, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Holiday>()
+            CreateMap<GpuHoliday, Holiday>()
                 .ForMember(holiday => holiday.Id, conf => conf.MapFrom(holiday => holiday.ShortName))
                 .ForMember(holiday => holiday.Name, conf => conf.MapFrom(holiday => holiday.LongName))
                 .ForMember(holiday => holiday.Start, conf => conf.MapFrom(holiday => holiday.From))
                 .ForMember(holiday => holiday.End, conf => conf.MapFrom(holiday => holiday.To));
 
-            CreateMap<GpuSubstitutionAix, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Substitution>()
+            CreateMap<GpuSubstitutionAix, Substitution>()
                 .ForMember(subst => subst.LessonId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("LS_", subst.LessonId)))
                 .ForMember(subst => subst.AbsentTeacherId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("TR_", subst.AbsentTeacher)))
                 .ForMember(subst => subst.TeacherId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("TR_", subst.StandInTeacher)))
@@ -50,12 +51,12 @@ namespace UntisProvider
                 .ForMember(subst => subst.Motive, conf => conf.MapFrom(subst => subst.Flags))
                 .AfterMap(RepairMotiveIfNeeded);
 
-            CreateMap<GpuSubstitutionFlags, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive>()
+            CreateMap<GpuSubstitutionFlags, SubstitutionMotive>()
                 .ConvertUsing<Converters.SubstitionMotiveConverter>();
 
             // Target is converted from the absence type by EventTargetConverter, which is
             // registered below.
-            CreateMap<GpuAbsence, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Event>()
+            CreateMap<GpuAbsence, Event>()
                 .ForMember(absence => absence.Target, conf => conf.MapFrom(absence => absence.Type))
                 .ForMember(absence => absence.TargetName, conf => conf.MapFrom(absence => absence.ShortName))
                 .ForMember(absence => absence.Description, conf => conf.MapFrom(absence => Combine(absence.Reason, absence.Text)))
@@ -64,37 +65,37 @@ namespace UntisProvider
                 .ForMember(absence => absence.EndDate, conf => conf.MapFrom(absence => absence.EndDate))
                 .ForMember(absence => absence.EndTimeSlot, conf => conf.MapFrom(absence => absence.LastTimeSlot));
 
-            CreateMap<GpuAbsenceType, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.EventTarget>()
+            CreateMap<GpuAbsenceType, EventTarget>()
                 .ConvertUsing<Converters.EventTargetConverter>();
 
             CreateMap<DateOnly, DateTime>()
                 .ConvertUsing(dateOnly => new DateTime(dateOnly.Year, dateOnly.Month, dateOnly.Day));
 
-            CreateMap<XmlHoliday, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Holiday>()
+            CreateMap<XmlHoliday, Holiday>()
                 .ForMember(holiday => holiday.Name, conf => conf.MapFrom(holiday => holiday.Longname))
                 .ForMember(holiday => holiday.Start, conf => conf.MapFrom(holiday => holiday.Starttime.AsUntisDate()))
                 .ForMember(holiday => holiday.End, conf => conf.MapFrom(holiday => holiday.Endtime.AsUntisDate()));
 
-            CreateMap<XmlTimegridSlot, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.TimeTableSlot>()
+            CreateMap<XmlTimegridSlot, TimeTableSlot>()
                 .ForMember(slot => slot.Day, conf => conf.MapFrom(slot => slot.Day.AsUntisDay()))
                 .ForMember(slot => slot.Name, conf => conf.MapFrom(slot => HandleUntisTimeTableNamingBug(slot)))
                 .ForMember(slot => slot.Start, conf => conf.MapFrom(slot => slot.Starttime.AsUntisTime()))
                 .ForMember(slot => slot.End, conf => conf.MapFrom(slot => slot.Endtime.AsUntisTime()));
 
-            CreateMap<UntisCalendarEntry, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Lesson>()
+            CreateMap<UntisCalendarEntry, Lesson>()
                 .ForMember(lesson => lesson.ClassNames, conf => conf.MapFrom(entry => entry.ClassIds))
                 .ForMember(lesson => lesson.Room, conf => conf.MapFrom(entry => entry.RoomId))
                 .ForMember(lesson => lesson.Subject, conf => conf.MapFrom(entry => entry.SubjectId))
                 .ForMember(lesson => lesson.Teacher, conf => conf.MapFrom(entry => entry.TeacherShortName));
 
-            CreateMap<GpuSupervision, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Supervision>()
+            CreateMap<GpuSupervision, Supervision>()
                 .ForMember(supervision => supervision.Location, conf => conf.MapFrom(supervision => supervision.Corridor))
                 .AfterMap((untisSupervision, _, context) =>
                 {
                     // The caller must pass the time grid under the key "timeTable" in the mapping
                     // options' Items, as a collection of TimeTableSlot; without it this lookup or
                     // the cast throws before any check runs.
-                    var timeTable = (IReadOnlyCollection<Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.TimeTableSlot>)context.Items["timeTable"];
+                    var timeTable = (IReadOnlyCollection<TimeTableSlot>)context.Items["timeTable"];
 
                     // Slots are matched on Period only, not on Name or Day, so a supervision is
                     // accepted if its period exists on any day of the grid.
@@ -122,32 +123,32 @@ namespace UntisProvider
         /// </summary>
         /// <param name="src">The source substitution provided by Untis.</param>
         /// <param name="dest">The destination substitution, which is the result of the mapping source => target.</param>
-        public static void RepairMotiveIfNeeded(UntisFixes.GpuSubstitutionAix src, Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.Substitution dest)
+        public static void RepairMotiveIfNeeded(GpuSubstitutionAix src, Substitution dest)
         {
             // A missing Type becomes the enum's default value and is matched like any other; every
             // type not listed, including that default unless it is listed, falls through to
             // Cancellation.
             var situation = src.Type.GetValueOrDefault() switch
             {
-                GpuSubstitutionType.MissingAbsence => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Absence,
-                GpuSubstitutionType.FormalOfficialWork => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.School,
-                GpuSubstitutionType.Duty => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Studies,
-                GpuSubstitutionType.Pregnancy => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Studies,
-                GpuSubstitutionType.Preparatory => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Courses,
-                GpuSubstitutionType.PreparatoryFebruary => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Courses,
-                GpuSubstitutionType.PreparatoryAugust => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Cancellation,
-                GpuSubstitutionType.OfficialWork => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Training,
-                GpuSubstitutionType.Recreation => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Home,
-                GpuSubstitutionType.Seminar => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Reserve,
-                GpuSubstitutionType.Overtime => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Studies,
-                GpuSubstitutionType.Excursion => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Studies,
-                _ => Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Cancellation,
+                GpuSubstitutionType.MissingAbsence => SubstitutionMotive.Absence,
+                GpuSubstitutionType.FormalOfficialWork => SubstitutionMotive.School,
+                GpuSubstitutionType.Duty => SubstitutionMotive.Studies,
+                GpuSubstitutionType.Pregnancy => SubstitutionMotive.Studies,
+                GpuSubstitutionType.Preparatory => SubstitutionMotive.Courses,
+                GpuSubstitutionType.PreparatoryFebruary => SubstitutionMotive.Courses,
+                GpuSubstitutionType.PreparatoryAugust => SubstitutionMotive.Cancellation,
+                GpuSubstitutionType.OfficialWork => SubstitutionMotive.Training,
+                GpuSubstitutionType.Recreation => SubstitutionMotive.Home,
+                GpuSubstitutionType.Seminar => SubstitutionMotive.Reserve,
+                GpuSubstitutionType.Overtime => SubstitutionMotive.Studies,
+                GpuSubstitutionType.Excursion => SubstitutionMotive.Studies,
+                _ => SubstitutionMotive.Cancellation,
             };
 
             // Cancellation counts as "nothing meaningful from the flags", so it is replaced
             // outright; any other motive keeps its flags and gains the one derived from the type.
             // For example, Absence from the flags with type Seminar yields Absence | Reserve.
-            dest.Motive = dest.Motive == Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.SubstitutionMotive.Cancellation
+            dest.Motive = dest.Motive == SubstitutionMotive.Cancellation
                 ? situation
                 : dest.Motive | situation;
         }
@@ -184,7 +185,7 @@ namespace UntisProvider
         /// <param name="untisSupervision">A supervision provided by untis.</param>
         /// <param name="timeTable">A list of all possible time table slots.</param>
         /// <returns>An error message as text.</returns>
-        private static string PrepareSupervisionUnknownTimeSlotErrorMessage(GpuSupervision untisSupervision, IReadOnlyCollection<Portal.Shared.ClassRegisters.Abstractions.TimeTables.DTOs.TimeTableSlot> timeTable)
+        private static string PrepareSupervisionUnknownTimeSlotErrorMessage(GpuSupervision untisSupervision, IReadOnlyCollection<TimeTableSlot> timeTable)
         {
             // The arguments must stay in this order to match the resource's placeholders {0} to
             // {4}. Distinct is needed because the grid repeats each period once per day; five
