@@ -17,17 +17,17 @@ namespace UntisProvider
         public UntisMapperProfile()
         {
             CreateMap<GpuRoom, Room>()
-                .ForMember(room => room.Id, conf => conf.MapFrom(room => UntisPrefix.AddIfNeeded("RM_", room.ShortName)))
+                .ForMember(room => room.Id, conf => conf.MapFrom(room => UntisPrefix.AddIfNeeded(UntisPrefix.Room, room.ShortName)))
                 .ForMember(room => room.Name, conf => conf.MapFrom(room => room.LongName))
                 .ForMember(room => room.Initials, conf => conf.MapFrom(room => room.ShortName));
 
             CreateMap<GpuTeacherAix, Teacher>()
-                .ForMember(teacher => teacher.Id, conf => conf.MapFrom(teacher => UntisPrefix.AddIfNeeded("TR_", teacher.ShortName)))
+                .ForMember(teacher => teacher.Id, conf => conf.MapFrom(teacher => UntisPrefix.AddIfNeeded(UntisPrefix.Teacher, teacher.ShortName)))
                 .ForMember(teacher => teacher.MailAddress, conf => conf.MapFrom(teacher => teacher.Email))
                 .ForMember(teacher => teacher.Initials, conf => conf.MapFrom(teacher => teacher.ShortName));
 
             CreateMap<GpuSubject, Course>()
-                .ForMember(subject => subject.Id, conf => conf.MapFrom(subject => UntisPrefix.AddIfNeeded("SU_", subject.ShortName)))
+                .ForMember(subject => subject.Id, conf => conf.MapFrom(subject => UntisPrefix.AddIfNeeded(UntisPrefix.Subject, subject.ShortName)))
                 .ForMember(subject => subject.Name, conf => conf.MapFrom(subject => subject.LongName))
                 .ForMember(subject => subject.Initials, conf => conf.MapFrom(subject => subject.ShortName));
 
@@ -42,12 +42,12 @@ namespace UntisProvider
                 .ForMember(holiday => holiday.End, conf => conf.MapFrom(holiday => holiday.To));
 
             CreateMap<GpuSubstitutionAix, Substitution>()
-                .ForMember(subst => subst.LessonId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("LS_", subst.LessonId)))
-                .ForMember(subst => subst.AbsentTeacherId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("TR_", subst.AbsentTeacher)))
-                .ForMember(subst => subst.TeacherId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("TR_", subst.StandInTeacher)))
+                .ForMember(subst => subst.LessonId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded(UntisPrefix.Lesson, subst.LessonId)))
+                .ForMember(subst => subst.AbsentTeacherId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded(UntisPrefix.Teacher, subst.AbsentTeacher)))
+                .ForMember(subst => subst.TeacherId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded(UntisPrefix.Teacher, subst.StandInTeacher)))
                 .ForMember(subst => subst.ClassNames, conf => conf.MapFrom(subst => subst.StandInSchoolClasses.Concat(subst.SchoolClasses).Distinct()))
-                .ForMember(subst => subst.ReplaceLesson, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("SU_", subst.StandInSubject)))
-                .ForMember(subst => subst.RoomId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded("RM_", subst.StandInRoom)))
+                .ForMember(subst => subst.ReplaceLesson, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded(UntisPrefix.Subject, subst.StandInSubject)))
+                .ForMember(subst => subst.RoomId, conf => conf.MapFrom(subst => UntisPrefix.AddIfNeeded(UntisPrefix.Room, subst.StandInRoom)))
                 .ForMember(subst => subst.Motive, conf => conf.MapFrom(subst => subst.Flags))
                 .AfterMap(RepairMotiveIfNeeded);
 

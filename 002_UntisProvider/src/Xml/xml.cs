@@ -392,7 +392,7 @@ public partial class XmlDocument
                         if (TryLookUpByKey(Classes, u => u.Id, firstClass, out var @class))
                         {
                             var className = @class.Longname ?? @class.Id;
-                            if (className.StartsWith("CL_", StringComparison.Ordinal))
+                            if (className.StartsWith(UntisPrefix.Class, StringComparison.Ordinal))
                             {
                                 className = className.Substring(3, className.Length - 3);
                             }
@@ -430,7 +430,7 @@ public partial class XmlDocument
                         {
                             entry.RoomId = room.Id;
                             entry.RoomName = room.Longname ?? room.Id;
-                            if (entry.RoomName.StartsWith("RM_", StringComparison.Ordinal))
+                            if (entry.RoomName.StartsWith(UntisPrefix.Room, StringComparison.Ordinal))
                             {
                                 entry.RoomName = entry.RoomName.Substring(3, entry.RoomName.Length - 3);
                             }
