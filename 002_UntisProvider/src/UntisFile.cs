@@ -290,11 +290,11 @@ public static class UntisFile
     private static int ExtractLineNumber(string message)
     {
 #pragma warning disable xU2001
-        var onIndex = message.IndexOf(' ');
-        var point = message.IndexOf(':');
+        var spaceIndex = message.IndexOf(' ');
+        var colonIndex = message.IndexOf(':');
 
         var span = message.AsSpan();
-        var valueText = span.Slice(onIndex + 1, point - onIndex - 1);
+        var valueText = span.Slice(spaceIndex + 1, colonIndex - spaceIndex - 1);
         if (!int.TryParse(valueText, out var value))
         {
             return -1;

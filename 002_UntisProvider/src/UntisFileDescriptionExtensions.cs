@@ -15,7 +15,7 @@ internal static class UntisFileDescriptionExtensions
             return "/xml=" + Path.Combine(directory, untisFileDescription.Filename);
         }
 
-        var extra = untisFileDescription.Filename[3..6];
-        return "/exp" + extra + "=" + Path.Combine(directory, untisFileDescription.Filename);
+        var fileNumber = untisFileDescription.Filename[3..6];
+        return "/exp" + fileNumber + "=" + Path.Combine(directory, untisFileDescription.Filename);
     }
 }

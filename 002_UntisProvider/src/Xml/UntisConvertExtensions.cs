@@ -30,9 +30,9 @@ public static class UntisConvertExtensions
         }
 
         // Smaller values are read as hhmm, e.g. 945 gives 09:45.
-        second = time % 100;
-        minute = (time / 100) % 100;
-        return new DateTime(today.Year, today.Month, today.Day, minute, second, 0);
+        minute = time % 100;
+        hour = (time / 100) % 100;
+        return new DateTime(today.Year, today.Month, today.Day, hour, minute, 0);
     }
 
     /// <summary>
