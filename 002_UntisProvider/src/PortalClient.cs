@@ -17,12 +17,11 @@ public static class PortalClient
         {
             InnerHandler = new HttpClientHandler()
         };
-        var restClient = RestClient.For<IPortalTimeTable>(new HttpClient(modifyingHandler)
+        return RestClient.For<IPortalTimeTable>(new HttpClient(modifyingHandler)
         {
             BaseAddress = new Uri(basePath),
             Timeout = httpTimeout
         });
-        return restClient;
     }
 
     private static void AddApiKey(string apiKey, HttpRequestMessage request)
