@@ -9,7 +9,6 @@ public record UntisFileDescription(string Filename, string Description)
     public ShouldBeExported ShouldBeExported { get; init; } = _ => true;
 }
 
-#nullable enable
 /// <summary>
 /// Decides, for a target directory, whether a file should be exported.
 /// </summary>
